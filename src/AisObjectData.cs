@@ -1,6 +1,5 @@
 using System;
 using WELNEVEL.NAVIS.Commons;
-using WELNEVEL.SystemEx.CustomLogging;
 using WELNEVEL.SystemEx;
 
 namespace WELNEVEL.NAVIS.Plugins.AisPlugin
