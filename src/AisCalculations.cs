@@ -194,11 +194,11 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
             double atan = Math.Atan(gradient);
             if (C.X > B.X)
             {
-                angle = 90 + (atan * 57.29577951308232); // 180 / Pi
+                angle = 90 - (atan * 57.29577951308232); // 180 / Pi
             }
             else if (C.X < B.X)
             {
-                angle = 270 + (atan * 57.29577951308232);
+                angle = 270 - (atan * 57.29577951308232);
             }
             else 
             {

@@ -108,7 +108,7 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
             {
                 myCompare = delegate(AisTargetInfo a, AisTargetInfo b)
                 {
-                    return a.Destination.CompareTo(b.Destination) * _dir;
+                    return (CompareNullableString(a.Destination, b.Destination)) * _dir;
                 };
             }
             else

@@ -57,7 +57,7 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
                 case 3:
                     // message type 1, 2, 3
                     AisObjectData.SetNavStatusFromNmea(BinToInt(GetBits(39, 42)));
-                    AisObjectData.SetRotFromNmea(BinToInt(GetBits(43, 50)));
+                    AisObjectData.SetRotFromNmea((int)BinToDouble(GetBits(43, 50)));
                     AisObjectData.SetSogFromNmea(BinToInt(GetBits(51, 60)));
                     AisObjectData.PosFixType = (PosFixTypes)BinToInt(GetBits(61, 61));
                     AisObjectData.SetLonLatFromNmea(BinToDouble(

@@ -103,12 +103,12 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
         public void SetLonLatFromNmea(double lon, double lat)
         {
             // lon=181 lat=91 indicates, that value is not available
-            Lon = CheckDblValueNotAvailable(lon, 181.0);
+            Lon = CheckDblValueNotAvailable(lon, 181.0 * 600000.0);
             if (Lon != null)
             {
                 Lon /= 600000.0;
             }
-            Lat = CheckDblValueNotAvailable(lat, 91.0);
+            Lat = CheckDblValueNotAvailable(lat, 91.0 * 600000.0);
             if (Lat != null)
             {
                 Lat /= 600000.0;

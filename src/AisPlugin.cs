@@ -221,7 +221,7 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
                                     if (objData != null)
                                     {
                                         EncapsulationSentence sentence = (o as EncapsulationGroup).Children[0];
-                                        string payload = sentence.Fields[0];
+                                        string payload = sentence.Fields[3];
                                         _window.AddOrUpdateAisTarget(objData, payload[0]);
                                     }
                                 }

@@ -422,7 +422,7 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
                 if (this.MapElement.IsHeadingAvailable)
                 {
                     if (this.Rot.HasValue && this.Rot.Value != 0)
-                        MapElement.HeadingFlag = (this.Rot.Value > 180) ? AISTargetElement.HeadingFlagDirection.Starboard : AISTargetElement.HeadingFlagDirection.Port;
+                        MapElement.HeadingFlag = (this.Rot.Value > 0) ? AISTargetElement.HeadingFlagDirection.Starboard : AISTargetElement.HeadingFlagDirection.Port;
                     else
                         MapElement.HeadingFlag = AISTargetElement.HeadingFlagDirection.Ahead;
                 }
