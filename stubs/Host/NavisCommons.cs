@@ -85,6 +85,8 @@ namespace WELNEVEL.NAVIS.Commons
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
+            if (value == null)
+                return string.Empty;
             double meters = System.Convert.ToDouble(value, CultureInfo.InvariantCulture);
             GeneralProperties properties = GeneralProperties.Instance;
             if (properties != null && properties.BaseUnit == BaseUnits.Nautical)
