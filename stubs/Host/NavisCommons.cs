@@ -2,7 +2,6 @@
 // unit converters, the host's general settings, a sound player, and the map view that the host
 // hands to its plug-ins.
 using System;
-using System.ComponentModel.Composition;
 using System.Globalization;
 using System.Media;
 using System.Windows;
@@ -116,7 +115,6 @@ namespace WELNEVEL.NAVIS.Commons
     }
 
     /// <summary>The host's general settings.</summary>
-    [Export]
     public class GeneralProperties : APluginProperties<GeneralProperties>
     {
         /// <summary>The WAV file played on an AIS alarm.</summary>
