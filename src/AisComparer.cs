@@ -130,26 +130,26 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
         {
             int i1v = (i1 != null) ? i1.Value : nullValue;
             int i2v = (i2 != null) ? i2.Value : nullValue;
-            return i2v.CompareTo(i1v);
+            return i1v.CompareTo(i2v);
         }
         private int CompareNullableDbl(double? d1, double? d2, double nullValue)
         {
             double d1v = (d1 != null) ? d1.Value : nullValue;
             double d2v = (d2 != null) ? d2.Value : nullValue;
-            return d2v.CompareTo(d1v);
+            return d1v.CompareTo(d2v);
         }
         private int CompareNullableString(string s1, string s2)
         {
             string s1v = (string.IsNullOrEmpty(s1)) ? string.Empty : s1;
             string s2v = (string.IsNullOrEmpty(s2)) ? string.Empty : s2;
-            return s2v.CompareTo(s1v);
+            return s1v.CompareTo(s2v);
         }
 
         private int CompareNullableTimeSpan(TimeSpan? t1, TimeSpan? t2)
         {
             TimeSpan d1v = (t1 != null) ? t1.Value : TimeSpan.MinValue;
             TimeSpan d2v = (t2 != null) ? t2.Value : TimeSpan.MinValue;
-            return d2v.CompareTo(d1v);
+            return d1v.CompareTo(d2v);
         }
 
         int System.Collections.IComparer.Compare(object X, object Y)

@@ -521,7 +521,8 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
                 this.NavStatus = aisData.NavStatus;
             }
 
-            this.SetPosition(this.Lon.Value, this.Lat.Value, mapSRS);
+            if (this.Lon.HasValue && this.Lat.HasValue)
+                this.SetPosition(this.Lon.Value, this.Lat.Value, mapSRS);
             this.SetLastUpdateTime();
         }
 
@@ -625,7 +626,8 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
                 this.Cog = aisData.Cog;
             }
 
-            this.SetPosition(this.Lon.Value, this.Lat.Value, mapSRS);
+            if (this.Lon.HasValue && this.Lat.HasValue)
+                this.SetPosition(this.Lon.Value, this.Lat.Value, mapSRS);
             this.SetLastUpdateTime();
         }
 
@@ -683,7 +685,8 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
                 this.NotifyPropertyChanged("Beam");
             }
 
-            this.SetPosition(this.Lon.Value, this.Lat.Value, mapSRS);
+            if (this.Lon.HasValue && this.Lat.HasValue)
+                this.SetPosition(this.Lon.Value, this.Lat.Value, mapSRS);
             this.SetLastUpdateTime();
         }
 
@@ -699,7 +702,8 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
                 this.Lon = aisData.Lon;
             }
 
-            this.SetPosition(this.Lon.Value, this.Lat.Value, mapSRS);
+            if (this.Lon.HasValue && this.Lat.HasValue)
+                this.SetPosition(this.Lon.Value, this.Lat.Value, mapSRS);
             this.SetLastUpdateTime();
         }
 
@@ -742,13 +746,14 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
                 this.NotifyPropertyChanged("Beam");
             }
 
-            this.SetPosition(this.Lon.Value, this.Lat.Value, mapSRS);
+            if (this.Lon.HasValue && this.Lat.HasValue)
+                this.SetPosition(this.Lon.Value, this.Lat.Value, mapSRS);
             this.SetLastUpdateTime();
         }
 
         public void SetMsg24Data(AisObjectData aisData)
         {
-            if (this.ShipAndCargo != aisData.ShipAndCargo)
+            if (aisData.CallSign != null && this.ShipAndCargo != aisData.ShipAndCargo)
             {
                 this.ShipAndCargo = aisData.ShipAndCargo;
             }
@@ -756,6 +761,13 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
             if (!string.IsNullOrEmpty(aisData.Name) && this.Name != aisData.Name)
             {
                 this.Name = aisData.Name;
+            }
+
+            if (aisData.CallSign == null)
+            {
+                // part A carries the name alone
+                this.SetLastUpdateTime();
+                return;
             }
 
             if (this.CallSign != aisData.CallSign)

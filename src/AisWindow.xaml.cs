@@ -297,6 +297,7 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
 
         private volatile object _gpsLocker = new object();
         private volatile object _collisionLocker = new object();
+        private volatile object _targetsLocker = new object();
 
         private AisTargets _aisTargets = null;
 
@@ -411,6 +412,7 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
                 AisTargetInfo t = null;
                 try
                 {
+                    lock (_targetsLocker)
                     for (int i = 0; i < _aisTargets.Count; i++)
                     {
                         if (_aisTargets[i].MmsiNbr == aisData.MmsiNbr)
@@ -565,7 +567,8 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
             {
                 _mapView.GraphicsOverlay.OverlayCanvas.Children.Remove(t.MapElement);
             }
-            _aisTargets.Clear();
+            lock (_targetsLocker)
+                _aisTargets.Clear();
         }
 
 
@@ -619,20 +622,21 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
         private void ClearFilter()
         {
             IsActiveDistanceFilter = false;
+            ((CollectionViewSource)Resources["cvsTargets"]).View.Refresh();
         }
 
         private int ConvertFilterDistanceValue()
         {
             try
             {
-                int fd = int.Parse(_filterDistance);
+                double fd = double.Parse(_filterDistance);
                 GeneralProperties generalProperties = APluginProperties<GeneralProperties>.Instance;
                 if (generalProperties == null)
-                    return fd;
+                    return (int)fd;
                 switch (generalProperties.BaseUnit)
                 {
                     case BaseUnits.Metric:
-                        return fd;
+                        return (int)fd;
                     case BaseUnits.Nautical:
                         return (int)DistanceConverter.MilesToMeters(fd);
                     default:
@@ -704,6 +708,7 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
             if (this.Dispatcher.CheckAccess())
             {
                 AisTargetInfo it = dataGrid1.SelectedItem as AisTargetInfo;
+                ti = _aisTargets.IndexOf(t); // the list may have changed since the worker thread looked
 
                 using (this.Dispatcher.DisableProcessing())
                 {
@@ -817,6 +822,7 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
                     _mapView.GraphicsOverlay.OverlayCanvas.Children.Remove(t.MapElement);
                 }
             }
+            lock (_targetsLocker)
             foreach (AisTargetInfo t in obsoleteTargets)
             {
                 _aisTargets.Remove(t);
@@ -849,14 +855,14 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
             AisComparer comparer = new AisComparer(column);
             if (!column.SortDirection.HasValue)
             {
-                column.SortDirection = ListSortDirection.Ascending;
+                column.SortDirection = ListSortDirection.Descending;
             }
-            comparer.SetDirection(column.SortDirection.Value);
 
             e.Handled = comparer.IsAvailable;
 
             if (comparer.IsAvailable)
                 column.SortDirection = (column.SortDirection.GetValueOrDefault() == ListSortDirection.Ascending ? ListSortDirection.Descending : ListSortDirection.Ascending);
+            comparer.SetDirection(column.SortDirection.Value);
 
             collectionView.CustomSort = comparer;            
         }        
@@ -879,13 +885,13 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
 
         private void CheckBoxIsImmortal_Checked(object sender, System.Windows.RoutedEventArgs e)
         {
-            AisTargetInfo target = dataGrid1.SelectedItem as AisTargetInfo;
+            AisTargetInfo target = ((System.Windows.FrameworkElement)sender).DataContext as AisTargetInfo;
             target.IsImmortal = true;
         }
 
         private void CheckBoxIsImmortal_Unchecked(object sender, System.Windows.RoutedEventArgs e)
         {
-            AisTargetInfo target = dataGrid1.SelectedItem as AisTargetInfo;
+            AisTargetInfo target = ((System.Windows.FrameworkElement)sender).DataContext as AisTargetInfo;
             target.IsImmortal = false;
         }
 

@@ -24,7 +24,7 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
             else
             {
                 bool isPort = rot < 0;
-                double deg = 4.733 * Math.Sqrt(Math.Abs(rot));
+                double deg = Math.Pow(Math.Abs(rot) / 4.733, 2);
                 if (isPort)
                     deg = -deg;
 

@@ -61,6 +61,11 @@ namespace AisPlugin.Tests
             Assert.Equal(-20, Decode(PortTurn).Rot);
             Assert.Equal(20, Decode("!AIVDM,1,1,,A,139Lg0051sPhBlPNsGd1j1Lt0000,0*4B").Rot);
             Assert.Null(Decode(NothingKnown).Rot);
+
+            // Shown in degrees a minute: (ROT / 4.733)², 20 → 17.9.
+            var shown = new RotConverter();
+            Assert.StartsWith(17.9.ToString("F1") + "°/", (string)shown.Convert(20, typeof(string), null, null));
+            Assert.StartsWith((-17.9).ToString("F1") + "°/", (string)shown.Convert(-20, typeof(string), null, null));
         }
 
         [Fact]

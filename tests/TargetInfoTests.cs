@@ -62,6 +62,11 @@ namespace AisPlugin.Tests
             Assert.Equal(NavStatus.Under_way_using_engine, target.NavStatus);
             AssertPlaced(target, 10.45, 53.98, 'A', AisClassType.Class_A);
             Assert.NotEqual(DateTime.MinValue, target.LatestUpdate);
+
+            // Position lost: the report is still taken, and the ship stays where it was last seen.
+            Assert.True(target.UpdateAisData(Decode(NothingKnown), 'A', 4326));
+            Assert.Null(target.Lon);
+            Assert.Equal(10.45, target.Position.X, 9);
         }
 
         [Fact]
@@ -121,7 +126,7 @@ namespace AisPlugin.Tests
         }
 
         [Fact]
-        public void KeepsNameOfPartAWhenPartBArrives()
+        public void KeepsWhatEachPartOfStaticDataTells()
         {
             AisTargetInfo target = Updated(StaticPartA, 'B');
             Assert.Equal("LITTLE WING", target.Name);
@@ -133,6 +138,12 @@ namespace AisPlugin.Tests
             Assert.Equal((9, 3), (target.Length, target.Beam));
             Assert.Equal('B', target.Channel);
             Assert.Equal(AisClassType.Class_B, target.AisClass);
+
+            // Part A again: the name alone, and what part B told stays.
+            Assert.True(target.UpdateAisData(Decode(StaticPartA), 'B', 4326));
+            Assert.Equal("DK1234", target.CallSign);
+            Assert.Equal(ShipAndCargoClassification.Sailing, target.ShipAndCargo);
+            Assert.Equal(new[] { 6, 3, 1, 2 }, new[] { target.DimA, target.DimB, target.DimC, target.DimD });
         }
     }
 }
