@@ -23,9 +23,9 @@ namespace AisPlugin.Tests
 
         private static AisTargetInfo Target(string line, double distance, double bearing)
         {
-            var target = new AisTargetInfo(new AisPluginProperties());
-            target.MmsiNbr = Decode(line).MmsiNbr;
-            target.UpdateAisData(Decode(line), 'B', 4326);
+            AisObjectData data = Decode(line);
+            var target = new AisTargetInfo(new AisPluginProperties()) { MmsiNbr = data.MmsiNbr };
+            target.UpdateAisData(data, 'B', 4326);
             target.SetBearing(distance, bearing);
             target.SetCpaTcpa(distance, distance);
             return target;
