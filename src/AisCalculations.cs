@@ -40,15 +40,15 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
                 double gpsNorthComponent = Math.Cos(gpsCourse.Value * Math.PI / 180) * gpsSpeed.Value * 1852;
                 double targetEastCompenent = Math.Sin(targetCourse.Value * Math.PI / 180) * targetSpeed.Value * 1852;
                 double targetNorthCompenent = Math.Cos(targetCourse.Value * Math.PI / 180) * targetSpeed.Value * 1852;
-                double densuyu =
+                double denominator =
                             gpsEastCompenent*gpsEastCompenent + targetEastCompenent*targetEastCompenent - 2*gpsEastCompenent*targetEastCompenent
                             + gpsNorthComponent*gpsNorthComponent + targetNorthCompenent*targetNorthCompenent - 2*gpsNorthComponent*targetNorthCompenent;
 
-                if (densuyu != 0)
+                if (denominator != 0)
                 {
                     tcpa = (-gpsPosition.X * gpsEastCompenent - targetPosition.X * targetEastCompenent + gpsPosition.X * targetEastCompenent + targetPosition.X * gpsEastCompenent
                         - gpsPosition.Y * gpsNorthComponent - targetPosition.Y * targetNorthCompenent + gpsPosition.Y * targetNorthCompenent + targetPosition.Y * gpsNorthComponent)
-                        / densuyu;
+                        / denominator;
                 }
                 else
                 {

@@ -18,23 +18,23 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
                 target.SetIsObsolete();
             }
 
-            double nmCpa;
+            double metersCpa;
             double hoursTcpa;
             double bearing;
             double distance;
             if (gpsCoord != null && target.Lon != null && target.Lat != null)
             {
                 var targetCoord = new Coordinate((double)target.Lon, (double)target.Lat);
-                bool cpaComputeException = false;
-                AisCalculations.CalculateCPA_OCPN(gpsCoord, gpsSpeed, gpsCourse, targetCoord, target.Sog, target.Cog, out hoursTcpa, out nmCpa, out cpaComputeException, out distance, out bearing);
+                bool cpaValid = false;
+                AisCalculations.CalculateCPA_OCPN(gpsCoord, gpsSpeed, gpsCourse, targetCoord, target.Sog, target.Cog, out hoursTcpa, out metersCpa, out cpaValid, out distance, out bearing);
 
             } else {
                 bearing = double.NaN;
                 distance = double.NaN;
-                nmCpa = double.NaN;
+                metersCpa = double.NaN;
                 hoursTcpa = double.NaN;
             }
-            target.SetCpaTcpa(nmCpa, hoursTcpa * 60 * 60);
+            target.SetCpaTcpa(metersCpa, hoursTcpa * 60 * 60);
             target.SetBearing(DistanceConverter.MilesToMeters(distance), bearing);
 
             target.UpdateAgeLeft();
@@ -42,9 +42,9 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
         }
         public bool CalculateCPA(Coordinate gpsCoord, double gpsSpeed, double gpsCourse, int maxAisTargetAge, int i)
         {
-            var cpaTcpaChanged = CalculateCPA(this[i], gpsCoord, gpsSpeed, gpsCourse, maxAisTargetAge);
+            var isCollisionWarning = CalculateCPA(this[i], gpsCoord, gpsSpeed, gpsCourse, maxAisTargetAge);
             UpdateItem(i, this[i]);
-            return cpaTcpaChanged;
+            return isCollisionWarning;
         }
 
     }

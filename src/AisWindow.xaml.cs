@@ -27,7 +27,7 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
     public partial class AisWindow : UserControl, WELNEVEL.Framework.Rawe.Core.IPluginWindow, IPartImportsSatisfiedNotification, IDisposable, INotifyPropertyChanged
     {
         private static readonly Logger logger = LogManager.GetCurrentClassLogger();
-        #region QuestionDialog window properties
+        #region IPluginWindow properties
         public static readonly DependencyProperty TitleProperty =
             DependencyProperty.Register("Title", typeof(string), typeof(AisWindow),
                 new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.Inherits));
@@ -437,13 +437,13 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
 
                 if (t.UpdateAisData(aisData, aisChannel, _mapView.MapSRS))
                 {
-                    bool isCollodiWarn = _aisTargets.CalculateCPA(t, _gpsCoord, _gpsSpeed, _gpsCourse, _properties.MaxAisTargetAge);
+                    bool isCollisionWarn = _aisTargets.CalculateCPA(t, _gpsCoord, _gpsSpeed, _gpsCourse, _properties.MaxAisTargetAge);
 
                     bool isUpdateCollisionWaringAlert = false;
 
                     lock (_collisionLocker)
                     {
-                        if (isCollodiWarn)
+                        if (isCollisionWarn)
                         {
                             if (!_collisionTargets.ContainsKey(t.MmsiNbr))
                             {
@@ -491,10 +491,10 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
 
                             CollisionTargetsNames = sb.ToString();
 
-                            AisTargetInfo t4 = _collisionTargets.Values.MinBy(v => v.Tcpa);
+                            AisTargetInfo nearestTarget = _collisionTargets.Values.MinBy(v => v.Tcpa);
 
-                            _nearestCollisionTargetMmsi = t4.MmsiNbr;
-                            MinCollisionCpaTcpa = t4.CpaTcpaFormated;
+                            _nearestCollisionTargetMmsi = nearestTarget.MmsiNbr;
+                            MinCollisionCpaTcpa = nearestTarget.CpaTcpaFormated;
                         }
                     }
 
@@ -756,10 +756,10 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
             {
                 AisTargetInfo lastSelectedItem = dataGrid1.SelectedItem as AisTargetInfo;
 
-                bool isCollodi = false;
-                bool isCollodiWarn = false;
+                bool isCollision = false;
+                bool isCollisionWarn = false;
 
-                AisTargetInfo collodiTarget = null;
+                AisTargetInfo collisionTarget = null;
 
                 StringBuilder sb = new StringBuilder();
 
@@ -772,33 +772,33 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
 
                 for (int i = 0; i < _aisTargets.Count; i++)
                 {
-                    isCollodi = _aisTargets.CalculateCPA(gpsCoord, gpsSpeed, gpsCourse, _properties.MaxAisTargetAge, i);
+                    isCollision = _aisTargets.CalculateCPA(gpsCoord, gpsSpeed, gpsCourse, _properties.MaxAisTargetAge, i);
 
                     lock (_collisionLocker)
                     {
-                        if (isCollodi)
+                        if (isCollision)
                         {
                             _collisionTargets.TryAdd(_aisTargets[i].MmsiNbr, _aisTargets[i]);
                             sb.Append(_aisTargets[i].NameOrMmsi);
                             sb.Append(" ");
 
-                            if ((collodiTarget == null) || ((_aisTargets[i].Tcpa.HasValue) && (_aisTargets[i].Tcpa.Value < collodiTarget.Tcpa.Value)))
+                            if ((collisionTarget == null) || ((_aisTargets[i].Tcpa.HasValue) && (_aisTargets[i].Tcpa.Value < collisionTarget.Tcpa.Value)))
                             {
-                                collodiTarget = _aisTargets[i];
+                                collisionTarget = _aisTargets[i];
                             }
                         }
                     }
-                    isCollodiWarn |= isCollodi;
+                    isCollisionWarn |= isCollision;
 
                     AddOrUpdateMapElement(_aisTargets[i]);
                 }
 
                 lock (_collisionLocker)
                 {
-                    _nearestCollisionTargetMmsi = (collodiTarget != null ? collodiTarget.MmsiNbr : 0);
-                    IsCollisionWarning = isCollodiWarn;
-                    CollisionTargetsNames = isCollodiWarn ? sb.ToString() : string.Empty;
-                    MinCollisionCpaTcpa = (isCollodiWarn && (collodiTarget != null)) ? collodiTarget.CpaTcpaFormated : string.Empty;
+                    _nearestCollisionTargetMmsi = (collisionTarget != null ? collisionTarget.MmsiNbr : 0);
+                    IsCollisionWarning = isCollisionWarn;
+                    CollisionTargetsNames = isCollisionWarn ? sb.ToString() : string.Empty;
+                    MinCollisionCpaTcpa = (isCollisionWarn && (collisionTarget != null)) ? collisionTarget.CpaTcpaFormated : string.Empty;
                 }
 
                 // ovako se ne bi gubio selektovani element
