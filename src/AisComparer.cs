@@ -79,8 +79,7 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
             {
                 myCompare = delegate(AisTargetInfo a, AisTargetInfo b)
                 {
-                    return (CompareNullableDbl((a.Rot != null) ? (double?)a.Rot.GetValueOrDefault() : null,
-                        (b.Rot != null) ? (double?)b.Rot.GetValueOrDefault() : null, 0)) * _dir;
+                    return (CompareNullableDbl(a.Rot, b.Rot, 0)) * _dir;
                 };
             }
             else if (hdrTxt == ATranslator<TH>.Localise("heading_header"))

@@ -177,8 +177,7 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
             StringBuilder sb = new StringBuilder();
             foreach (EncapsulationSentence sentence in group.Children)
             {
-                string data = sentence.EncapsulatedData;
-                sb.Append(data);
+                sb.Append(sentence.EncapsulatedData);
             }
 
             return sb.ToString();

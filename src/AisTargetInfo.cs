@@ -436,7 +436,7 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
                 this.MapElement.Label = $"{MapElement.VesselName} - { LatestUpdate:H:mm}{ cpaTcpa}";
 
                 // 10. IsAton
-                this.MapElement.IsBaseOrAton = this.AisClass == AisClassType.Base ? true : this.AisClass == AisClassType.ATON;
+                this.MapElement.IsBaseOrAton = this.AisClass == AisClassType.Base || this.AisClass == AisClassType.ATON;
 
                 // 11. NavStatus
                 this.MapElement.NavStatus = this.NavStatus;
@@ -891,7 +891,7 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
             // Limit by zero
             int val = Math.Max(0, left);
             // Convert to # <0 - 100>  or always 100%
-            double pcnt = ((double)val / (double)_properties.MaxAisTargetAge) * 100.0;
+            double pcnt = ((double)val / _properties.MaxAisTargetAge) * 100.0;
             if (AgeLeft != (int)pcnt) {
                 AgeLeft = (int)pcnt;
                 NotifyPropertyChanged("CurrentAge");

@@ -19,7 +19,7 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
             if (rot < -127 || rot > 127)
             {
                 //abnormal value
-                return "-";
+                return notAvailable;
             }
             else
             {
