@@ -753,11 +753,6 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
 
         public void SetMsg24Data(AisObjectData aisData)
         {
-            if (aisData.CallSign != null && this.ShipAndCargo != aisData.ShipAndCargo)
-            {
-                this.ShipAndCargo = aisData.ShipAndCargo;
-            }
-
             if (!string.IsNullOrEmpty(aisData.Name) && this.Name != aisData.Name)
             {
                 this.Name = aisData.Name;
@@ -768,6 +763,11 @@ namespace WELNEVEL.NAVIS.Plugins.AisPlugin
                 // part A carries the name alone
                 this.SetLastUpdateTime();
                 return;
+            }
+
+            if (this.ShipAndCargo != aisData.ShipAndCargo)
+            {
+                this.ShipAndCargo = aisData.ShipAndCargo;
             }
 
             if (this.CallSign != aisData.CallSign)
